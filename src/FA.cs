@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Awake does nothing, so this component has no effect.
+/// </summary>
+public class FA : MonoBehaviour
+{
+    void Awake()
+    {
+        
+
+    }
+}

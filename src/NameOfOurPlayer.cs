@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class NameOfOurPlayer : MonoBehaviour
+{
+
+    Text name;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        name = GetComponent<Text>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Read again every frame so a rename shows at once; "a" appears when no name has been
+        // stored.
+        name.text = PlayerPrefs.GetString("Name", "a");
+
+    }
+}
