@@ -115,7 +115,11 @@ public static class Commands
         GameObject target = Find(name);
         if (target == null)
             return;
-        target.SendMessage(method, value);
+        if (!Engine.Send(target, method, value))
+        {
+            Console.WriteLine("no " + method + " on " + name);
+            return;
+        }
         Engine.Frame();
     }
 

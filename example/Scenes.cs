@@ -30,11 +30,11 @@ public static class Scenes
         return o;
     }
 
-    static GameObject Label(string name, float x, float z)
+    static GameObject With<T>(string name, float x, float y, float z) where T : Component, new()
     {
-        GameObject label = Add(name, x, 20, z);
-        label.AddComponent<Text>();
-        return label;
+        GameObject o = Add(name, x, y, z);
+        o.AddComponent<T>();
+        return o;
     }
 
     static void BuildMainLevel()
@@ -62,30 +62,27 @@ public static class Scenes
         start.AddComponent<SpriteRenderer>();
         start.AddComponent<StartButton>().newballstart = ball;
 
-        GameObject player = Add("PlayerPaddle", 0, 2.2f, -11.5f);
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Collider>();
-        player.AddComponent<CursorControlledMovement>().moveSpeed = 10;
+        Paddle("PlayerPaddle", 0, -11.5f).AddComponent<CursorControlledMovement>().moveSpeed = 10;
         Paddle("LeftPaddle", -11.5f, 0).AddComponent<AiLEFT>().barier = barrier;
         Paddle("RightPaddle", 11.5f, 0).AddComponent<AiRight>().barier = barrier;
         Paddle("TopPaddle", 0, 11.5f).AddComponent<AiTop>().barier = barrier;
-        Goal("LeftGoal", -13, 0).AddComponent<LeftGoalDetector>();
-        Goal("RightGoal", 13, 0).AddComponent<RightGoalDetector>();
-        Goal("TopGoal", 0, 13).AddComponent<TopGoalDetector>();
-        Goal("PlayerGoal", 0, -13).AddComponent<PlayerGoalDetector>();
+        With<Collider>("LeftGoal", -13, 2.2f, 0).AddComponent<LeftGoalDetector>();
+        With<Collider>("RightGoal", 13, 2.2f, 0).AddComponent<RightGoalDetector>();
+        With<Collider>("TopGoal", 0, 2.2f, 13).AddComponent<TopGoalDetector>();
+        With<Collider>("PlayerGoal", 0, 2.2f, -13).AddComponent<PlayerGoalDetector>();
         Scaled("GoalBanner", 0, 0, 20, 0, "Finish").AddComponent<Goalbehaviour>();
         Scaled("LeftCannon", 0.009f, -11.14f, 7.46f, 10.87f, "left").AddComponent<CannonBbehaviour>();
         Scaled("RightCannon", 0.009f, 11.14f, 7.46f, 10.87f, "right").AddComponent<CannonBbehaviour>();
 
-        Label("ReadyText", 0, 0).AddComponent<NameTextBehaviour>();
-        Label("PlayerName", 0, -9).AddComponent<NameOfOurPlayer>();
-        Label("LeftName", -9, 0).AddComponent<GenerateNameForTopBoth>();
-        Label("RightName", 9, 0).AddComponent<GenerateNameForTopBoth>();
-        Label("TopName", 0, 9).AddComponent<GenerateNameForTopBoth>();
-        Label("TopLives", 2, 9).AddComponent<LivesTexting>();
-        Label("LeftLives", -9, 2).AddComponent<LivesTextingLeft>();
-        Label("RightLives", 9, 2).AddComponent<LivesTextingRight>();
-        Label("PlayerLives", 2, -9).AddComponent<LivesTextingPlayer>();
+        With<Text>("ReadyText", 0, 20, 0).AddComponent<NameTextBehaviour>();
+        With<Text>("PlayerName", 0, 20, -9).AddComponent<NameOfOurPlayer>();
+        With<Text>("LeftName", -9, 20, 0).AddComponent<GenerateNameForTopBoth>();
+        With<Text>("RightName", 9, 20, 0).AddComponent<GenerateNameForTopBoth>();
+        With<Text>("TopName", 0, 20, 9).AddComponent<GenerateNameForTopBoth>();
+        With<Text>("TopLives", 2, 20, 9).AddComponent<LivesTexting>();
+        With<Text>("LeftLives", -9, 20, 2).AddComponent<LivesTextingLeft>();
+        With<Text>("RightLives", 9, 20, 2).AddComponent<LivesTextingRight>();
+        With<Text>("PlayerLives", 2, 20, -9).AddComponent<LivesTextingPlayer>();
         Scaled("LeftGold", 0, -9, 20, -2).AddComponent<LeftGold>();
         Scaled("RightGold", 0, 9, 20, -2).AddComponent<RightGold>();
         Scaled("TopGold", 0, -2, 20, 9).AddComponent<TopGold>();
@@ -95,17 +92,9 @@ public static class Scenes
 
     static GameObject Paddle(string name, float x, float z)
     {
-        GameObject paddle = Add(name, x, 2.2f, z);
+        GameObject paddle = With<Collider>(name, x, 2.2f, z);
         paddle.AddComponent<Rigidbody>();
-        paddle.AddComponent<Collider>();
         return paddle;
-    }
-
-    static GameObject Goal(string name, float x, float z)
-    {
-        GameObject goal = Add(name, x, 2.2f, z);
-        goal.AddComponent<Collider>();
-        return goal;
     }
 
     static void BuildBasics()

@@ -91,7 +91,7 @@ namespace UnityEngine
             }
         }
 
-        internal static bool Send(GameObject target, string methodName, object value)
+        public static bool Send(GameObject target, string methodName, object value)
         {
             bool found = false;
             foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToArray())

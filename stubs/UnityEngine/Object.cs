@@ -100,11 +100,6 @@ namespace UnityEngine
             return Engine.objects.Where(o => o.tag == tag).ToArray();
         }
 
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null);
-        }
-
         public void SendMessage(string methodName, object value)
         {
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
