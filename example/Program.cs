@@ -10,7 +10,7 @@ public static class Program
     public static void Main(string[] args)
     {
         Scenes.Register();
-        Engine.Start(args.Length > 0 ? args[0] : "Splash");
+        Engine.Play(args.Length > 0 ? args[0] : "Splash");
         Commands.Print();
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")

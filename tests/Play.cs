@@ -23,7 +23,7 @@ static class Play
         if (playerName != null)
             PlayerPrefs.SetString("Name", playerName);
         Scenes.Register();
-        Engine.Start(name);
+        Engine.Play(name);
     }
 
     public static void Match()

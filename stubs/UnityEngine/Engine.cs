@@ -33,7 +33,7 @@ namespace UnityEngine
             return new GameObject(name, false);
         }
 
-        public static void Start(string scene)
+        public static void Play(string scene)
         {
             Time.frameCount = 0;
             Input.Reset();

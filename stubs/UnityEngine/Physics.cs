@@ -64,7 +64,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public float duration = 1f;
+        const float Lifetime = 1f;
         float startTime;
 
         internal override void OnAwake()
@@ -74,7 +74,7 @@ namespace UnityEngine
 
         public bool IsAlive()
         {
-            return Time.time - startTime < duration;
+            return Time.time - startTime < Lifetime;
         }
     }
 
