@@ -137,7 +137,6 @@ namespace UnityEngine
                 objects.Remove(obj as GameObject);
             }
             doomed.Clear();
-            routines.RemoveAll(r => r.owner == null);
             SceneManager.LoadPending();
         }
 
