@@ -34,8 +34,9 @@ public class LeftGold : MonoBehaviour
         }
         else
         {
-            // Runs every frame while not leading, which keeps the badge at scale 0 but leaves the
-            // flag set.
+            // Runs every frame while not leading, which keeps the badge at scale 0 and clears the
+            // flag so it pops again on the next lead.
+            GoldLeftDone = false;
             transform.DOScale(0, .2f);
         }
     }

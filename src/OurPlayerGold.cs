@@ -34,6 +34,7 @@ public class OurPlayerGold : MonoBehaviour
         }
         else
         {
+            GoldPlayerDone = false;
             transform.DOScale(0, .2f);
 
         }

@@ -34,6 +34,7 @@ public class RightGold : MonoBehaviour
         }
         else
         {
+            GoldRightDone = false;
             transform.DOScale(0, .2f);
 
         }

@@ -42,6 +42,7 @@ public class TopGold : MonoBehaviour {
         }
         else
         {
+            GoldTopDone = false;
             transform.DOScale(0f, 0.2f);
         }
 	}

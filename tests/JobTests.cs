@@ -185,12 +185,18 @@ public class JobTests
     public void GoldBadge_PopsOnTheLeader(string leader, string badge)
     {
         Play.Match();
-        foreach (string side in new[] { "left", "right", "top", "player" }.Where(s => s != leader))
+        string[] others = new[] { "left", "right", "top", "player" }.Where(s => s != leader).ToArray();
+        foreach (string side in others)
             Play.Do("goal " + side);
         Play.Near(140f, Play.Range(badge, 0.3f).max, 0.01f);
         Play.Do("wait 0.2");
         Assert.Equal(new Vector3(120, 120, 120), Play.Scale(badge));
         Assert.All(new[] { "LeftGold", "RightGold", "TopGold", "PlayerGold" }.Where(b => b != badge), b => Assert.Equal(0f, Play.Scale(b).x));
+        Play.Do("goal " + leader, "wait 1");
+        foreach (string side in others)
+            Play.Do("goal " + side);
+        Play.Do("wait 0.5");
+        Assert.Equal(120f, Play.Scale(badge).x);
     }
 
     [Fact]
