@@ -135,8 +135,7 @@ public class BouncinessBehaviour : MonoBehaviour {
     
 	private void Bounce(Vector3 collisionNormal)
 	{
-		// Unused; the outgoing speed is always 19 regardless of incoming speed.
-		var speed = lastFrameVelocity.magnitude;
+		// The outgoing speed is always 19 regardless of incoming speed.
 		var direction = Vector3.Reflect(lastFrameVelocity.normalized, collisionNormal);
 
 		rb.velocity = direction * 19f;

@@ -35,7 +35,6 @@ public class Sliding : MonoBehaviour {
     IEnumerator GameOver()
     {
         Global.PlaySessionCounterBeforeShowingAds = 0;
-        string sceneid = "YOUR_AD_UNIT_ID";
         SceneManager.LoadScene("main_level");
      
         return null;
@@ -43,7 +42,6 @@ public class Sliding : MonoBehaviour {
     IEnumerator YouWin()
     {
         Global.PlaySessionCounterBeforeShowingAds = 0;
-        string sceneid = "YOUR_AD_UNIT_ID";
         SceneManager.LoadScene("main_level");
         return null;
     }

@@ -19,8 +19,6 @@ public class StartButton : MonoBehaviour {
         if (!done)
         {
             done = true;
-            string sceneid = "YOUR_AD_UNIT_ID";
-
             StartCoroutine("GameRun");
         }
 
