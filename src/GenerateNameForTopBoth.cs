@@ -11,12 +11,12 @@ public class GenerateNameForTopBoth : MonoBehaviour
 
     string TheNameTodisplay;
 
-    Text name;
+    Text nameText;
 
     // Start is called before the first frame update
     void Start()
     {
-        name = GetComponent<Text>();
+        nameText = GetComponent<Text>();
 
         // Throws if the resource is not in a Resources folder, because textAsset would be null.
         TextAsset textAsset = (TextAsset)Resources.Load("OurListOfNames");
@@ -32,7 +32,7 @@ public class GenerateNameForTopBoth : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        name.text = TheNameTodisplay;
+        nameText.text = TheNameTodisplay;
 
     }
 }

@@ -3,12 +3,12 @@ using UnityEngine.UI;
 public class NameOfOurPlayer : MonoBehaviour
 {
 
-    Text name;
+    Text nameText;
 
     // Start is called before the first frame update
     void Start()
     {
-        name = GetComponent<Text>();
+        nameText = GetComponent<Text>();
 
     }
 
@@ -17,7 +17,7 @@ public class NameOfOurPlayer : MonoBehaviour
     {
         // Read again every frame so a rename shows at once; "a" appears when no name has been
         // stored.
-        name.text = PlayerPrefs.GetString("Name", "a");
+        nameText.text = PlayerPrefs.GetString("Name", "a");
 
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class NameTextBehaviour : MonoBehaviour
 {
 
-    Text name;
+    Text nameText;
 
     // Start is called before the first frame update
     void Start()
@@ -17,8 +17,8 @@ public class NameTextBehaviour : MonoBehaviour
             PlayerPrefs.SetString("Name", "Player");
 
         }
-        name = GetComponent<Text>();
-        name.DOFade(.6f, 1f);
+        nameText = GetComponent<Text>();
+        nameText.DOFade(.6f, 1f);
 
 
     }
@@ -30,12 +30,12 @@ public class NameTextBehaviour : MonoBehaviour
         // frame.
         if (Global.GameStart ==false)
         {
-            name.text ="准备好 !\n"+PlayerPrefs.GetString("Name", "a");
+            nameText.text ="准备好 !\n"+PlayerPrefs.GetString("Name", "a");
 
         }
         else
         {
-            name.DOFade(0f, 1f);
+            nameText.DOFade(0f, 1f);
 
         }
 
