@@ -37,9 +37,9 @@ public class BouncinessBehaviour : MonoBehaviour {
         else if (randomspawningside == 2)
             Instantiate(newball, new Vector3(11.14f, 7.46f, 10.87f), transform.rotation);
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Manager");
-        foreach (GameObject lus in go)
-            lus.GetComponent<Global>().shake(0.25f, 0.3f);
+        GameObject[] managers = GameObject.FindGameObjectsWithTag("Manager");
+        foreach (GameObject manager in managers)
+            manager.GetComponent<Global>().shake(0.25f, 0.3f);
 
         Instantiate(explosion, transform.position, transform.rotation);
         Destroy(this.gameObject);
@@ -60,15 +60,15 @@ public class BouncinessBehaviour : MonoBehaviour {
         // spawn x fires no cannon and keeps the serialized initialVelocity.
         if (this.transform.position.x == -11.14f)
         {
-            GameObject[] go2 = GameObject.FindGameObjectsWithTag("left");
-            foreach (GameObject lu in go2)
-                lu.GetComponent<CannonBbehaviour>().cannon();
+            GameObject[] cannons = GameObject.FindGameObjectsWithTag("left");
+            foreach (GameObject cannon in cannons)
+                cannon.GetComponent<CannonBbehaviour>().cannon();
         }
         else if (this.transform.position.x == 11.14f)
         {
-            GameObject[] go2 = GameObject.FindGameObjectsWithTag("right");
-            foreach (GameObject lu in go2)
-                lu.GetComponent<CannonBbehaviour>().cannon();
+            GameObject[] cannons = GameObject.FindGameObjectsWithTag("right");
+            foreach (GameObject cannon in cannons)
+                cannon.GetComponent<CannonBbehaviour>().cannon();
         }
 
         // The collider stays off and Y stays free while the ball drops from the cannon height onto
@@ -122,13 +122,13 @@ public class BouncinessBehaviour : MonoBehaviour {
             Bounce(collision.contacts[0].normal);
 	}
 
-    void OnCollisionStay(Collision CollisionStay)
+    void OnCollisionStay(Collision collision)
     {
 
         // Revives a ball stuck against a wall by reflecting its last moving direction.
         if (rb.velocity == Vector3.zero)
         {
-            Vector3 direction = Vector3.Reflect(lastFrameVelocity.normalized, CollisionStay.contacts[0].normal);
+            Vector3 direction = Vector3.Reflect(lastFrameVelocity.normalized, collision.contacts[0].normal);
             rb.velocity = direction * 19f;
         }
     }

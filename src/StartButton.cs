@@ -37,14 +37,14 @@ public class StartButton : MonoBehaviour {
                 Global.GameStart = true;
         yield return new WaitForSecondsRealtime(1f);
                 Instantiate(newballstart, new Vector3(-11.14f, 7.46f, 10.87f), transform.rotation);
-                GameObject[] go = GameObject.FindGameObjectsWithTag("ui");
-                foreach (GameObject lu in go)
-                 Destroy(lu.gameObject);
+                GameObject[] uiObjects = GameObject.FindGameObjectsWithTag("ui");
+                foreach (GameObject uiObject in uiObjects)
+                 Destroy(uiObject.gameObject);
 
-                GameObject[] go2 = GameObject.FindGameObjectsWithTag("Manager");
+                GameObject[] managers = GameObject.FindGameObjectsWithTag("Manager");
                 // Starts Global's 3 second delay before it may add balls.
-                foreach (GameObject lu in go2)
-                 lu.gameObject.GetComponent<Global>().act();
+                foreach (GameObject manager in managers)
+                 manager.gameObject.GetComponent<Global>().act();
 
         Destroy(this.gameObject);
     }

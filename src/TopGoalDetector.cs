@@ -12,9 +12,9 @@ public class TopGoalDetector : MonoBehaviour {
         {
             AiTop.TopBothLives -= 1;
 
-            GameObject[] go = GameObject.FindGameObjectsWithTag("Finish");
-            foreach (GameObject lu in go)
-                lu.GetComponent<Goalbehaviour>().goal();
+            GameObject[] gos = GameObject.FindGameObjectsWithTag("Finish");
+            foreach (GameObject go in gos)
+                go.GetComponent<Goalbehaviour>().goal();
         }
     }
 	
