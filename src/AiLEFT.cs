@@ -52,7 +52,7 @@ public class AiLEFT : MonoBehaviour
 
 
     }
-    void TheClosetBallFinder()
+    void TheClosestBallFinder()
     {
         float distanceToClosestBall = Mathf.Infinity;
         GameObject closestBall = null;
@@ -87,7 +87,7 @@ public class AiLEFT : MonoBehaviour
 
         if (Global.GameStart)
         {
-            TheClosetBallFinder();
+            TheClosestBallFinder();
 
         }
     }

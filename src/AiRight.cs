@@ -50,7 +50,7 @@ public class AiRight : MonoBehaviour
 
 
     }
-    void TheClosetBallFinder()
+    void TheClosestBallFinder()
     {
         float distanceToClosestBall = Mathf.Infinity;
         GameObject closestBall = null;
@@ -82,7 +82,7 @@ public class AiRight : MonoBehaviour
     {
         if (Global.GameStart)
         {
-            TheClosetBallFinder();
+            TheClosestBallFinder();
 
         }
     }

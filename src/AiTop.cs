@@ -52,7 +52,7 @@ public class AiTop : MonoBehaviour
 
 
     }
-    void TheClosetBallFinder()
+    void TheClosestBallFinder()
     {
         float distanceToClosestBall = Mathf.Infinity;
         GameObject closestBall = null;
@@ -83,7 +83,7 @@ public class AiTop : MonoBehaviour
     {
         if (Global.GameStart)
         {
-            TheClosetBallFinder();
+            TheClosestBallFinder();
 
         }
     }
