@@ -196,7 +196,7 @@ namespace UnityEngine
         public static float deltaTime => 0.02f;
         public static float fixedDeltaTime => 0.02f;
         public static int frameCount { get; internal set; }
-        public static float time => frameCount * 0.02f;
+        public static float time => frameCount * deltaTime;
     }
 
     public class WaitForSecondsRealtime
